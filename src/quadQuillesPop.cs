@@ -1,0 +1,36 @@
+/*
+ * Awards score to the _stats object when the ball Joueur enters this trigger. It then spawns a pop
+ * half a unit above itself and removes itself after one second; other colliders only have their
+ * name logged.
+ */
+using UnityEngine;
+
+public class quadQuillesPop : MonoBehaviour {
+
+	GameObject g;
+	public ParticleSystem pop;
+	public int score;
+
+	// Use this for initialization
+	void Start () {
+		g = GameObject.Find( "_stats" );
+	}
+
+	// Update is called once per frame
+	void Update () {
+	}
+
+	void OnTriggerEnter (Collider autres)
+	{
+		print ("aaaa: " + autres.transform.name);
+		if( autres.transform.name == "Joueur")
+		{
+			print ("blabla");
+			g.SendMessage( "scoreAdd", score);
+			Vector3 v = transform.position;
+			v.y += 0.5f;
+			ParticleSystem mousse = Instantiate(pop, v, Quaternion.identity) as ParticleSystem;
+			Destroy(gameObject,1);
+		}
+	}
+}

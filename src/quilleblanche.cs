@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class quilleblanche : MonoBehaviour {
+	
+	private GameObject g;
+	private GameObject boule;
+	public ParticleSystem pop;
+	
+	public int points;
+	
+	// Use this for initialization
+	void Start () {
+		g = GameObject.Find("_stats");
+		boule = GameObject.Find("Joueur");
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnCollisionEnter(Collision autres)
+	{
+		foreach (ContactPoint c in autres.contacts)
+		{
+			if(c.otherCollider.tag == "Player" )
+			{
+				g.SendMessage("scoreAdd",points);
+				GetComponent<AudioSource>().Play();
+				Vector3 pos = boule.transform.position;
+				pos.z = pos.z - 1;
+				ParticleSystem effect = Instantiate(pop, pos, Quaternion.identity) as ParticleSystem;
+				Destroy(gameObject,1);
+			}
+		}
+		
+	}
+}
