@@ -18,8 +18,9 @@ public class MainMenu : MonoBehaviour
 		g = GameObject.Find("Main Camera");
 		menu2 = GameObject.Find("Mission");
 
-		// Resets the shared score, so each return to the menu starts a new total.
+		// Resets the shared score and target bonus, so each return to the menu starts a new total.
 		statsJeu.score = 0;
+		statsJeu.scoreCible = 0;
 	}
 	
 	// Update is called once per frame

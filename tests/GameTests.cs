@@ -315,4 +315,16 @@ public class GameTests
 		Assert.Contains("HiScore: 2400", Engine.Screen());
 		Assert.Equal(3000, stats.getHS(1));
 	}
+
+	[Fact]
+	public void RunThatMissesTheTargetScoresNoBonus()
+	{
+		Play(1);
+		Finish(-4);
+		Play(1);
+		Put(-2, 98, 18);
+		Until(() => statsJeu.etat == 5);
+		Assert.Contains("target: 0", Engine.Screen());
+		Assert.Contains("total: 0", Engine.Screen());
+	}
 }
