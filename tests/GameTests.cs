@@ -136,7 +136,7 @@ public class GameTests
 		Assert.True(Speed < 60);
 		Assert.Contains("label: Piste", Engine.Screen());
 		Assert.True(Get<AudioSource>("Joueur").isPlaying);
-		Assert.Equal(Speed / 70, Get<AudioSource>("Vent").volume, 0.5f);
+		Assert.Equal(60 / 70f, Get<AudioSource>("Vent").volume);
 		Assert.True(Get<ParticleSystem>("ConfettiJoueur").isPlaying);
 		Put(0, 50, 10, 3);
 		Run("wait 1");
@@ -223,7 +223,7 @@ public class GameTests
 		Assert.True(Speed < 55);
 		Put(0, 89, 30);
 		Run("wait 2");
-		Assert.True(Speed < 30);
+		Assert.True(Speed <= 20);
 		Put(0, 89.5f, 2);
 		Run("wait 2");
 		Assert.Equal(2, Speed);
