@@ -35,7 +35,8 @@ public static class Program
 			case "press":
 				if (Enum.TryParse(arg, out KeyCode key) && Enum.IsDefined(key))
 				{
-					Tap(key);
+					Engine.Press(key);
+					ThenRelease(key);
 				}
 				else
 				{
@@ -45,7 +46,7 @@ public static class Program
 			case "click":
 				if (Engine.Click(arg))
 				{
-					Tap(KeyCode.Mouse0);
+					ThenRelease(KeyCode.Mouse0);
 				}
 				else
 				{
@@ -60,10 +61,9 @@ public static class Program
 		Engine.Screen().ForEach(Console.WriteLine);
 	}
 
-	/// <summary>A frame with the key pressed, then a frame with it released.</summary>
-	static void Tap(KeyCode key)
+	/// <summary>A frame with the pressed key, then a frame with it released.</summary>
+	static void ThenRelease(KeyCode key)
 	{
-		Engine.Press(key);
 		Engine.Step();
 		Engine.Release(key);
 		if (!Engine.Quitting)
