@@ -10,6 +10,8 @@ public class WindowPoints : MonoBehaviour {
 	GameObject boule;
 	public ParticleSystem pop;
 	public int points;
+	// fl latches on the first player contact, so the window scores only once.
+	bool fl = true;
 
 	// Use this for initialization
 	void Start () {
@@ -25,10 +27,9 @@ public class WindowPoints : MonoBehaviour {
 	{
 		foreach ( ContactPoint c in autres.contacts )
 		{
-			// Every matching contact point sends points, so a collision with several contacts
-			// scores several times.
-			if( c.otherCollider.tag == "Player" )
+			if( fl == true && c.otherCollider.tag == "Player" )
 			{
+				fl = false;
 				g.SendMessage( "scoreAdd", points);
 				GetComponent<AudioSource>().Play(); 
 

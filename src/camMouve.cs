@@ -44,7 +44,7 @@ public class camMouve : MonoBehaviour
 		if(etat == 1)
 		{
 			time += Time.deltaTime;
-			if(time == 2)
+			if(time >= 2)
 			{
 				time = 0;
 			}

@@ -45,6 +45,11 @@ public class mouve : MonoBehaviour {
 	/// </summary>
 	int tdebut = 180;
 	bool fla;
+	// fini latches in etat 2, so the pop and the destroy happen once.
+	bool fini;
+	// Steer presses read in Update, kept for the next fixed step.
+	bool droite;
+	bool gauche;
 
 	int timer;
 
@@ -107,8 +112,9 @@ public class mouve : MonoBehaviour {
 			}
 		}
 		
-		if(statsJeu.etat == 2)
+		if(statsJeu.etat == 2 && fini == false)
 		{
+			fini = true;
 			GetComponent<AudioSource>().Stop(); 
 			ParticleSystem mousse = Instantiate(pop, transform.position, Quaternion.identity) as ParticleSystem;
 			Destroy(gameObject,0.5f);
@@ -148,6 +154,17 @@ public class mouve : MonoBehaviour {
 				}
 			}
 		}
+		
+		// A press serves one fixed step at most; presses during the countdown and the first steps are dropped.
+		droite = false;
+		gauche = false;
+	}
+	
+	void Update ()
+	{
+		// Presses are read every frame, as a frame may run no fixed step or several.
+		droite |= Input.GetKeyDown(KeyCode.RightArrow) || Input.GetButtonDown("Fire5") || Input.GetMouseButtonDown(1);
+		gauche |= Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetButtonDown("Fire4") || Input.GetMouseButtonDown(0);
 	}
 	
 	//-----
@@ -164,7 +181,7 @@ public class mouve : MonoBehaviour {
 			GetComponent<Rigidbody>().AddExplosionForce( -1000, vv, range );
 		}
 		
-		if (Input.GetKeyDown(KeyCode.RightArrow) || Input.GetButtonDown("Fire5") || Input.GetMouseButtonDown(1)) 
+		if (droite) 
 		{
 			// Right input pushes from a point shifted by offx1 and offz1, which gives the force a
 			// sideways part; the torque spins the ball.
@@ -174,7 +191,7 @@ public class mouve : MonoBehaviour {
 			GetComponent<Rigidbody>().AddTorque( Vector3.back * 10 );
 		}
 		
-		if (Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetButtonDown("Fire4") || Input.GetMouseButtonDown(0)) 
+		if (gauche) 
 		{
 			vv.z -= offz2;
 			vv.x += offx2;
@@ -200,7 +217,7 @@ public class mouve : MonoBehaviour {
 			plancher = hit.collider.tag;
 			if(plancher == "ZoneAcc")
 			{
-				mult = 1;
+				mult = 2;
 			}
 		}
 		else

@@ -10,6 +10,8 @@ public class quadQuillesPop : MonoBehaviour {
 	GameObject g;
 	public ParticleSystem pop;
 	public int score;
+	// fl latches on the ball's first entry, so the piece scores only once.
+	bool fl = true;
 
 	// Use this for initialization
 	void Start () {
@@ -23,8 +25,9 @@ public class quadQuillesPop : MonoBehaviour {
 	void OnTriggerEnter (Collider autres)
 	{
 		print ("aaaa: " + autres.transform.name);
-		if( autres.transform.name == "Joueur")
+		if( fl == true && autres.transform.name == "Joueur")
 		{
+			fl = false;
 			print ("blabla");
 			g.SendMessage( "scoreAdd", score);
 			Vector3 v = transform.position;

@@ -8,6 +8,9 @@ public class quilleblanche : MonoBehaviour {
 	
 	public int points;
 	
+	// fl latches on the first player contact, so the pin scores only once.
+	bool fl = true;
+	
 	// Use this for initialization
 	void Start () {
 		g = GameObject.Find("_stats");
@@ -24,8 +27,9 @@ public class quilleblanche : MonoBehaviour {
 	{
 		foreach (ContactPoint c in autres.contacts)
 		{
-			if(c.otherCollider.tag == "Player" )
+			if(fl == true && c.otherCollider.tag == "Player" )
 			{
+				fl = false;
 				g.SendMessage("scoreAdd",points);
 				GetComponent<AudioSource>().Play();
 				Vector3 pos = boule.transform.position;

@@ -32,6 +32,7 @@ public class speedup : MonoBehaviour {
 			
 				g.GetComponent<Rigidbody>().AddRelativeTorque (Vector3.right * 15);
 				print("speed on");
+				break;
 			}
 		}
 		

@@ -176,8 +176,11 @@ public class GameTests
 		Assert.Contains("Score: 200", Engine.Screen());
 		Assert.Contains("sound: Quille1", log);
 		Assert.NotNull(GameObject.Find("Pop(Clone)"));
+		Put(-4, 38, 15);
+		Run("wait 10");
+		Assert.Contains("Score: 200", Engine.Screen());
 		Ball.velocity = Vector3.zero;
-		Run("wait 40");
+		Run("wait 30");
 		Assert.NotNull(GameObject.Find("Quille1"));
 		Run("wait 15");
 		Assert.Null(GameObject.Find("Quille1"));
@@ -285,6 +288,9 @@ public class GameTests
 		Assert.Null(GameObject.Find("Joueur"));
 		Assert.Equal(50, Get<Text>("Score").fontSize);
 		Assert.True(Faces(GameObject.Find("Main Camera").transform, GameObject.Find("Cible1").transform.position));
+		Assert.NotNull(GameObject.Find("Pop(Clone)"));
+		Run("wait 80");
+		Assert.Null(GameObject.Find("Pop(Clone)"));
 		Until(() => statsJeu.etat == 5);
 		int pins = 2400, bonus = 1500 * statsJeu.multiplier;
 		Assert.Equal(2, statsJeu.multiplier);
