@@ -36,7 +36,7 @@ public class WindowPoints : MonoBehaviour {
 				Vector3 v = boule.transform.position;
 				// The pop is placed one unit lower on z than the ball.
 				v.z -= 1;
-				ParticleSystem mousse = Instantiate(pop, v, Quaternion.identity) as ParticleSystem;
+				Instantiate(pop, v, Quaternion.identity);
 
 				// The one-second delay lets the sound play for up to a second before the object
 				// and its audio source are removed.

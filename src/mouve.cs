@@ -116,7 +116,7 @@ public class mouve : MonoBehaviour {
 		{
 			fini = true;
 			GetComponent<AudioSource>().Stop(); 
-			ParticleSystem mousse = Instantiate(pop, transform.position, Quaternion.identity) as ParticleSystem;
+			Instantiate(pop, transform.position, Quaternion.identity);
 			Destroy(gameObject,0.5f);
 		}
 		

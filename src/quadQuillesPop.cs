@@ -32,7 +32,7 @@ public class quadQuillesPop : MonoBehaviour {
 			g.SendMessage( "scoreAdd", score);
 			Vector3 v = transform.position;
 			v.y += 0.5f;
-			ParticleSystem mousse = Instantiate(pop, v, Quaternion.identity) as ParticleSystem;
+			Instantiate(pop, v, Quaternion.identity);
 			Destroy(gameObject,1);
 		}
 	}

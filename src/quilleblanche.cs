@@ -34,7 +34,7 @@ public class quilleblanche : MonoBehaviour {
 				GetComponent<AudioSource>().Play();
 				Vector3 pos = boule.transform.position;
 				pos.z = pos.z - 1;
-				ParticleSystem effect = Instantiate(pop, pos, Quaternion.identity) as ParticleSystem;
+				Instantiate(pop, pos, Quaternion.identity);
 				Destroy(gameObject,1);
 			}
 		}
