@@ -90,8 +90,6 @@ public class mouve : MonoBehaviour {
 			if(timer-- > 0)
 			{
 				//débrouille pour empêcher de s'élancer au début.
-				bool x = Input.GetKey(KeyCode.LeftShift);
-				bool z = Input.GetKey(KeyCode.RightShift);
 			}
 			else
 			{
@@ -135,9 +133,7 @@ public class mouve : MonoBehaviour {
 			{
 				// Integer division maps steps to a digit: 179–120 show 3, 119–60 show 2 and 59–1
 				// show 1.
-				int z = tdebut / 60 + 1;
-				string zz = z.ToString();
-				sc.GetComponent<UnityEngine.UI.Text>().text = zz;
+				sc.GetComponent<UnityEngine.UI.Text>().text = (tdebut / 60 + 1).ToString();
 				
 				// A beep plays on the first step of each digit.
 				if( tdebut == 179 )

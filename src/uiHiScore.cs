@@ -5,8 +5,7 @@ public class uiHiScore : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		string s = stats.getHS(statsJeu.idNiveau).ToString();
-		GetComponent<Text>().text = s;
+		GetComponent<Text>().text = stats.getHS(statsJeu.idNiveau).ToString();
 	}
 	
 	// Update is called once per frame
